@@ -156,6 +156,8 @@ namespace TimeTable
 		/// </summary>
 		void panelEx1_Resize(object sender, EventArgs e)
 		{
+			// Auto-scaling in InitializeComponent resizes the panel before the headers and the grid exist.
+			if (lblGrid == null) return;
 			for (int i = 0; i < dateHeaders.Length; i++)
 			{
 				LabelX label = (LabelX)panelEx1.Controls[dateHeaders[i]];
