@@ -581,6 +581,9 @@ namespace TimeTable
 			// Uses the same column mapping as the grid, so Sunday (0 - 1 = -1) goes to column 6.
 			_x = (int)(dayofweek) - 1;
 			if (_x < 0) _x = 6;
+			_y = hour;
+			_hour = hour;
+			_minute = 0;
 		}
 		#endregion
 
