@@ -53,6 +53,59 @@ namespace TimeTable.Tests
 			}
 		}
 
+		static void Raise(Control control, string handler, int x, int y)
+		{
+			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		static void Drag(TimeTable table, int fromColumn, int fromRow, int toColumn, int toRow)
+		{
+			Control grid = Grid(table);
+			Raise(grid, "OnMouseDown", fromColumn * 50 + 10, fromRow * 25 + 10);
+			Raise(grid, "OnMouseMove", toColumn * 50 + 10, toRow * 25 + 10);
+			Raise(grid, "OnMouseUp", toColumn * 50 + 10, toRow * 25 + 10);
+		}
+
+		[Fact]
+		public void DragTogglesEveryCellOfTheRectangle()
+		{
+			TimeTable table = new TimeTable();
+			Drag(table, 1, 2, 3, 4);
+			Assert.Equal(new[] { "Thứ ba 02-05", "Thứ tư 02-05", "Thứ năm 02-05" }, Texts(table.GetTimeRanges()));
+			Drag(table, 3, 4, 1, 2);
+			Assert.Empty(table.GetTimeRanges());
+		}
+
+		[Fact]
+		public void ClickTogglesOneCell()
+		{
+			TimeTable table = new TimeTable();
+			Drag(table, 0, 8, 0, 8);
+			Assert.Equal(new[] { "Thứ hai 08-09" }, Texts(table.GetTimeRanges()));
+		}
+
+		[Fact]
+		public void WheelOverTheControlFocusesThePanel()
+		{
+			using (Form form = new Form())
+			{
+				TextBox other = new TextBox();
+				TimeTable table = new TimeTable();
+				table.Dock = DockStyle.Fill;
+				form.Controls.Add(table);
+				form.Controls.Add(other);
+				form.Show();
+				other.Focus();
+				Application.DoEvents();
+				Control panel = table.Controls[0];
+				Assert.False(panel.Focused);
+				Raise(table, "OnMouseWheel", 100, 100);
+				Application.DoEvents();
+				Assert.True(panel.Focused);
+			}
+		}
+
 		[Fact]
 		public void RangesSetAreReadBack()
 		{
@@ -62,6 +115,22 @@ namespace TimeTable.Tests
 				new TimeRange(DayOfWeek.Thursday, 14, 16)
 			});
 			Assert.Equal(new[] { "Thứ hai 08-11", "Thứ năm 14-16" }, Texts(table.GetTimeRanges()));
+		}
+
+		[Fact]
+		public void RunsCloseAtAGapAndAtTheEndOfEachDay()
+		{
+			TimeTable table = new TimeTable();
+			TimeRangeCollection ranges = new TimeRangeCollection();
+			ranges.Add(new TimeRange(DayOfWeek.Tuesday, 1, 3));
+			ranges.Add(new TimeRange(DayOfWeek.Tuesday, 4, 6));
+			ranges.Add(new TimeRange(DayOfWeek.Saturday, 20, 0));
+			ranges.Add(new TimeRange(DayOfWeek.Sunday, 0, 3));
+			table.SetTimeRanges(ranges);
+			TimeRangeCollection read = table.GetTimeRanges();
+			Assert.Equal(new[] { "Thứ ba 01-03", "Thứ ba 04-06", "Thứ bảy 20-00", "Chủ nhật 00-03" }, Texts(read));
+			Assert.Equal(0, read[2].EndHour);
+			Assert.Equal(DayOfWeek.Sunday, read[3].DayOfWeek);
 		}
 	}
 }
