@@ -35,8 +35,9 @@ namespace TimeTable.Tests
 			TimeSlot early = new TimeSlot(0, 23);
 			TimeSlot late = new TimeSlot(1, 0);
 			TimeSlot later = new TimeSlot(1, 1);
-			Assert.True(early < late && late < later && early <= late && late <= late);
-			Assert.True(later > late && late > early && later >= late && late >= late);
+			TimeSlot same = new TimeSlot(1, 0);
+			Assert.True(early < late && late < later && early <= late && late <= same);
+			Assert.True(later > late && late > early && later >= late && late >= same);
 			Assert.False(late < early || later < late || late > later || early >= late);
 		}
 
