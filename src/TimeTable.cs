@@ -232,6 +232,7 @@ namespace TimeTable
 					pT.Y = pF.Y;
 					pF.Y = temp;
 				}
+				Brush brush = new SolidBrush(Color.FromArgb(200, 0x87, 0xce, 0xfa));
 				for (int x = pF.X; x <= pT.X; x++)
 				{
 					for (int y = pF.Y; y <= pT.Y; y++)
@@ -239,9 +240,10 @@ namespace TimeTable
 						int _x = x * dx;
 						int _y = y * dy;
 						Rectangle rect = new Rectangle(_x + 1, _y + 1, dx - 1, dy - 1);
-						pe.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(200, 0x87, 0xce, 0xfa)), rect);
+						pe.Graphics.FillRectangle(brush, rect);
 					}
 				}
+				brush.Dispose();
 			}
 		}
 
@@ -275,7 +277,7 @@ namespace TimeTable
 			mouseDown = false;
 			int X = e.X / dx;
 			int Y = e.Y / dy;
-			if (X < Columns && Y < Rows)
+			if (X >= 0 && Y >= 0 && X < Columns && Y < Rows)
 			{
 				curX = X;
 				curY = Y;
@@ -313,6 +315,13 @@ namespace TimeTable
 					lblGrid.Invalidate();
 				}
 			}
+			else
+			{
+				// A release outside the grid cancels the drag, so the next MouseDown takes a new anchor.
+				pFrom = pNULL;
+				pTo = pNULL;
+				lblGrid.Invalidate();
+			}
 		}
 
 		/// <summary>
@@ -325,7 +334,7 @@ namespace TimeTable
 			// Ignores moves within the same cell, so the grid is only repainted when the pointer
 			// enters a new cell.
 			if (X == curX && Y == curY) return;
-			if (X < Columns && Y < Rows)
+			if (X >= 0 && Y >= 0 && X < Columns && Y < Rows)
 			{
 				curX = X;
 				curY = Y;

@@ -78,6 +78,19 @@ namespace TimeTable.Tests
 		}
 
 		[Fact]
+		public void ReleaseOutsideTheGridCancelsTheDrag()
+		{
+			TimeTable table = new TimeTable();
+			Control grid = Grid(table);
+			Raise(grid, "OnMouseDown", 60, 60);
+			Raise(grid, "OnMouseUp", -60, 60);
+			Raise(grid, "OnMouseDown", 60, 60);
+			Raise(grid, "OnMouseUp", 60, 700);
+			Drag(table, 3, 4, 3, 4);
+			Assert.Equal(new[] { "Thứ năm 04-05" }, Texts(table.GetTimeRanges()));
+		}
+
+		[Fact]
 		public void ClickTogglesOneCell()
 		{
 			TimeTable table = new TimeTable();
