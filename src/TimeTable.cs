@@ -94,19 +94,19 @@ namespace TimeTable
 			// dy*Rows, within the label.
 			lblGrid.Size = new Size(dx * Columns + 1, dy * Rows + 1);
 			//Add events
-			lblGrid.Paint += new PaintEventHandler(labelX1_Paint);
-			lblGrid.MouseMove += new MouseEventHandler(labelX1_MouseMove);
-			lblGrid.MouseDown += new MouseEventHandler(labelX1_MouseDown);
-			lblGrid.MouseUp += new MouseEventHandler(labelX1_MouseUp);
+			lblGrid.Paint += new PaintEventHandler(lblGrid_Paint);
+			lblGrid.MouseMove += new MouseEventHandler(lblGrid_MouseMove);
+			lblGrid.MouseDown += new MouseEventHandler(lblGrid_MouseDown);
+			lblGrid.MouseUp += new MouseEventHandler(lblGrid_MouseUp);
 			//Add _grid to panelEx1
 			panelEx1.Controls.Add(lblGrid);
 			//Mouse Wheel Event don't steal Focus
-			this.MouseWheel += new MouseEventHandler(panelEx1_MouseWheel);
+			this.MouseWheel += new MouseEventHandler(TimeTable_MouseWheel);
 		}
 
 		#endregion
 
-		void panelEx1_MouseWheel(object sender, MouseEventArgs e)
+		void TimeTable_MouseWheel(object sender, MouseEventArgs e)
 		{
 			// Gives focus to the auto-scrolling panel so that wheel input scrolls it.
 			panelEx1.Focus();
@@ -177,7 +177,7 @@ namespace TimeTable
 		/// <summary>
 		/// Graphically updates the _grid that is shown. Sets the slots to tomato red if they are selected.
 		/// </summary>
-		void labelX1_Paint(object sender, PaintEventArgs pe)
+		void lblGrid_Paint(object sender, PaintEventArgs pe)
 		{
 			width = dx * Columns;
 			height = dy * Rows;
@@ -250,7 +250,7 @@ namespace TimeTable
 		/// <summary>
 		/// Mouse Down selectes the 'from' slot
 		/// </summary>
-		void labelX1_MouseDown(object sender, MouseEventArgs e)
+		void lblGrid_MouseDown(object sender, MouseEventArgs e)
 		{
 			mouseDown = true;
 			int X = e.X / dx;
@@ -272,7 +272,7 @@ namespace TimeTable
 		/// Updates the selected timeslots and sets the previously selected 
 		/// timeslots as unselected
 		/// </summary>
-		void labelX1_MouseUp(object sender, MouseEventArgs e)
+		void lblGrid_MouseUp(object sender, MouseEventArgs e)
 		{
 			mouseDown = false;
 			int X = e.X / dx;
@@ -327,7 +327,7 @@ namespace TimeTable
 		/// <summary>
 		/// Mouse Move Event selectes 'to' slot
 		/// </summary>
-		void labelX1_MouseMove(object sender, MouseEventArgs e)
+		void lblGrid_MouseMove(object sender, MouseEventArgs e)
 		{
 			int X = e.X / dx;
 			int Y = e.Y / dy;
