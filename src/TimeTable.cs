@@ -143,10 +143,7 @@ namespace TimeTable
 				label.AutoSize = true;
 				label.Location = new Point(5, i * dy);
 				label.Visible = true;
-				bool bold = true;
-				label.Font = new System.Drawing.Font("Microsoft Sans Serif", bold ? 9.75F : 8.25F,
-					bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular,
-					System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+				label.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 				panelEx1.Controls.Add(label);
 			}
 		}
@@ -205,11 +202,9 @@ namespace TimeTable
 			{
 				for (int y = 0; y < Rows; y++)
 				{
-					int _x = x * dx;
-					int _y = y * dy;
 					// Insets by one pixel and shrinks by one so the fill leaves the grid lines
 					// visible.
-					Rectangle rect = new Rectangle(_x + 1, _y + 1, dx - 1, dy - 1);
+					Rectangle rect = new Rectangle(x * dx + 1, y * dy + 1, dx - 1, dy - 1);
 					pe.Graphics.FillRectangle(timeslotGrid[x, y].Selected ? Brushes.Tomato : Brushes.Transparent, rect);
 				}
 			}
@@ -237,9 +232,7 @@ namespace TimeTable
 				{
 					for (int y = pF.Y; y <= pT.Y; y++)
 					{
-						int _x = x * dx;
-						int _y = y * dy;
-						Rectangle rect = new Rectangle(_x + 1, _y + 1, dx - 1, dy - 1);
+						Rectangle rect = new Rectangle(x * dx + 1, y * dy + 1, dx - 1, dy - 1);
 						pe.Graphics.FillRectangle(brush, rect);
 					}
 				}
@@ -717,8 +710,7 @@ namespace TimeTable
 
 		public string TimeString()
 		{
-			int hour = this.StartHour;
-			return hour.ToString("00") + ":" + StartMinute.ToString("00");
+			return StartHour.ToString("00") + ":" + StartMinute.ToString("00");
 		}
 
 		#endregion
@@ -846,8 +838,7 @@ namespace TimeTable
 
 		public string TimeString()
 		{
-			int hour = this.StartHour;
-			return hour.ToString("00") + "-" + EndHour.ToString("00");
+			return StartHour.ToString("00") + "-" + EndHour.ToString("00");
 		}
 		#endregion
 	}
