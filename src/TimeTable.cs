@@ -86,7 +86,7 @@ namespace TimeTable
 			pNULL = new Point(-1, -1);
 			//Add Headers
 			AddHeaders();
-			//Add the _grid LabelX object
+			//Add the grid LabelX object
 			lblGrid = new LabelX();
 			lblGrid.Text = "";
 			lblGrid.Location = new Point(0, 0);
@@ -98,7 +98,7 @@ namespace TimeTable
 			lblGrid.MouseMove += new MouseEventHandler(lblGrid_MouseMove);
 			lblGrid.MouseDown += new MouseEventHandler(lblGrid_MouseDown);
 			lblGrid.MouseUp += new MouseEventHandler(lblGrid_MouseUp);
-			//Add _grid to panelEx1
+			//Add the grid to panelEx1
 			panelEx1.Controls.Add(lblGrid);
 			//Mouse Wheel Event don't steal Focus
 			this.MouseWheel += new MouseEventHandler(TimeTable_MouseWheel);
@@ -172,7 +172,7 @@ namespace TimeTable
 		}
 
 		/// <summary>
-		/// Graphically updates the _grid that is shown. Sets the slots to tomato red if they are selected.
+		/// Graphically updates the grid that is shown. Sets the slots to tomato red if they are selected.
 		/// </summary>
 		void lblGrid_Paint(object sender, PaintEventArgs pe)
 		{
@@ -386,8 +386,8 @@ namespace TimeTable
 		}
 
 		/// <summary>
-		/// Parses the the selected _grid and returns a list of TimeRange as a _grid is parsed.
-		/// Check the 'Selseted' property of the TimeSlot corresponding to the _grid.
+		/// Parses the selected grid and returns a list of TimeRange as the grid is parsed.
+		/// Checks the 'Selected' property of the TimeSlot corresponding to each cell.
 		/// </summary>
 		/// <returns></returns>
 		public TimeRangeCollection GetTimeRanges()
